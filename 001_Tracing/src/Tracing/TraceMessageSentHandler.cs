@@ -1,0 +1,4 @@
+namespace Torteria.MsnHistoryMerger.Tracing
+{
+    public delegate void TraceMessageSentHandler(object sender, TraceMessageEventArgs e);
+}

@@ -247,7 +247,7 @@ namespace TesterMsnHistoryMerger
             object[] paramArray1 = new object[] {
                     filePath};
 
-            m_privateObject.Invoke("SaveXmlTo", new Type[] {
+            m_privateObject.Invoke("SaveToXmlFile", new Type[] {
                     typeof(string)}, paramArray1);
         }
 

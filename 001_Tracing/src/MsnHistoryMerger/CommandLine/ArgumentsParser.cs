@@ -7,7 +7,7 @@ namespace Torteria.MsnHistoryMerger.CommandLine {
     public bool TreatMissingKeysAsNullvalues = true; // Returns null for missing keys, otherwise the lookup throws.
 
     public ArgumentsParser(string[] Args) {
-      Regex splitter = new Regex(@"^-{1,2}|^/|=|:", RegexOptions.IgnoreCase | RegexOptions.Compiled);
+      Regex splitter = new Regex(@"^-{1,2}|^/|(?<=^[-/][^=:]*)[=:]", RegexOptions.IgnoreCase | RegexOptions.Compiled);
       Regex remover = new Regex(@"^['""]?(.*?)['""]?$", RegexOptions.IgnoreCase | RegexOptions.Compiled);
 
       string currKey = null;

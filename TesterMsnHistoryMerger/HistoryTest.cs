@@ -25,7 +25,7 @@ namespace TesterMsnHistoryMerger
     [System.Diagnostics.DebuggerStepThrough]
     static private string GetFullPathResourceFile(string relativeFilePath)
     {
-      return System.IO.Path.Combine("..", "..", "..", "TesterMsnHistoryMerger", "Resources", relativeFilePath);
+      return System.IO.Path.Combine("..", "..", "..", "Resources", relativeFilePath);
     }
 
     private History LoadHistoryFile(string relativeFilePath)

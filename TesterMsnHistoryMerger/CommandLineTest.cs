@@ -32,7 +32,7 @@ namespace TesterMsnHistoryMerger
 
     private static void CopyResourceFile(string resourceFile, string folder, string fileName)
     {
-      File.Copy(Path.Combine("..", "..", "..", "TesterMsnHistoryMerger", "Resources", resourceFile), Path.Combine(folder, fileName));
+      File.Copy(Path.Combine("..", "..", "..", "Resources", resourceFile), Path.Combine(folder, fileName));
     }
 
     private static string[] GetFileNames(string folder)

@@ -12,10 +12,10 @@ namespace TesterMsnHistoryMerger
   {
     [TestMethod]
     [DeploymentItem("MsnHistoryMerger.exe")]
-    public void TextWritterTracer_WritesDecoratedLinesUpToItsLevel()
+    public void TextWriterTracer_WritesDecoratedLinesUpToItsLevel()
     {
       var writer=new StringWriter();
-      var tracer=new TextWritterTracer(writer, TraceLevel.Info);
+      var tracer=new TextWriterTracer(writer, TraceLevel.Info);
 
       tracer.WriteLine(TraceLevel.Error, "Failed {0} time/s", 2);
       tracer.WriteLine(TraceLevel.Info, "Done");

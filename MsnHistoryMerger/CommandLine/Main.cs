@@ -65,10 +65,10 @@ namespace Torteria.MsnHistoryMerger.CommandLine
                 string mergingPath = parsedArgs[KnownArguments.MergingPath];
 
                 // retrieve the history pathes
-                string historyPathMora1 = GetExistingFolder(KnownArguments.HistoryPath1, parsedArgs);
-                string historyPathMora2 = GetExistingFolder(KnownArguments.HistoryPath2, parsedArgs);
+                string historyPath1 = GetExistingFolder(KnownArguments.HistoryPath1, parsedArgs);
+                string historyPath2 = GetExistingFolder(KnownArguments.HistoryPath2, parsedArgs);
 
-                if (historyPathMora1 == null || historyPathMora2 == null || mergingPath == null)
+                if (historyPath1 == null || historyPath2 == null || mergingPath == null)
                 {
                     return;
                 }
@@ -80,8 +80,8 @@ namespace Torteria.MsnHistoryMerger.CommandLine
 
                 // run merging method
                 MergerEngine.MergeHistoryFiles(
-                    historyPathMora1,
-                    historyPathMora2,
+                    historyPath1,
+                    historyPath2,
                     mergingPath,
                     mergeSingles,
                     purgeMerging,

@@ -111,11 +111,11 @@ namespace Torteria.MsnHistoryMerger.HistoryMerging {
     public XmlDocument GetDocument() {
       XmlDocument doc = new XmlDocument();
 
-      XmlProcessingInstruction xmlVebVer = doc.CreateProcessingInstruction("xml", "version=\"1.0\"");
-      doc.AppendChild(xmlVebVer);
+      XmlProcessingInstruction xmlDeclaration = doc.CreateProcessingInstruction("xml", "version=\"1.0\"");
+      doc.AppendChild(xmlDeclaration);
 
-      XmlProcessingInstruction xmlSlye = doc.CreateProcessingInstruction("xml-stylesheet", XmlStyleSheetInstruction);
-      doc.AppendChild(xmlSlye);
+      XmlProcessingInstruction xmlStyleSheet = doc.CreateProcessingInstruction("xml-stylesheet", XmlStyleSheetInstruction);
+      doc.AppendChild(xmlStyleSheet);
 
       XmlElement rootElm = doc.CreateElement(XmlRootElement);
       rootElm.SetAttribute(XmlAttribFirstSessionId, FirstSessionId.ToString());

@@ -75,7 +75,7 @@ namespace TesterMsnHistoryMerger
         ///A test for GetHistoryFilesToSync
         ///</summary>
         [TestMethod()]
-        public void FilesSyncHelper_GetHistoryFilesToSync_EmptyFolder()
+        public void MergerEngine_GetHistoryFilesToSync_EmptyFolder()
         {
             string[] initialHistFiles1 = new string[] { "hist1.xml", "hist2.xml" };
             string[] initialHistFiles2 = new string[0];
@@ -83,15 +83,15 @@ namespace TesterMsnHistoryMerger
             CreateHistoryFiles(_dirPath1, initialHistFiles1);
             CreateHistoryFiles(_dirPath2, initialHistFiles2);
             
-            List<string> expectedCommonFiles;
-            List<string> expectedOriginalMissingFiles;
+            List<string> nonMatchingFilesFromFolder1;
+            List<string> nonMatchingFilesFromFolder2;
 
             List<string> commonFiles = MergerEngine.GetHistoryFilesToSync(_dirPath1,
-                    _dirPath2, out expectedCommonFiles, out expectedOriginalMissingFiles);
+                    _dirPath2, out nonMatchingFilesFromFolder1, out nonMatchingFilesFromFolder2);
 
             AssertFileNamesListsAreEqual(commonFiles, new string[0]);
-            AssertFileNamesListsAreEqual(expectedCommonFiles, initialHistFiles1);
-            AssertFileNamesListsAreEqual(expectedOriginalMissingFiles, initialHistFiles2);
+            AssertFileNamesListsAreEqual(nonMatchingFilesFromFolder1, initialHistFiles1);
+            AssertFileNamesListsAreEqual(nonMatchingFilesFromFolder2, initialHistFiles2);
         }
 
 
@@ -99,11 +99,11 @@ namespace TesterMsnHistoryMerger
         ///A test for GetHistoryFilesToSync
         ///</summary>
         [TestMethod()]
-        public void FilesSyncHelper_GetHistoryFilesToSync_ExactMatch()
+        public void MergerEngine_GetHistoryFilesToSync_ExactMatch()
         {
             string[] initialHistFiles1, initialHistFiles2;
-            List<string> commonFiles, expectedCommonFiles;
-            List<string> expectedOriginalMissingFiles;
+            List<string> commonFiles, nonMatchingFilesFromFolder1;
+            List<string> nonMatchingFilesFromFolder2;
             
             initialHistFiles1 = new string[] { "hist2.xml", "hist3.xml" };
             initialHistFiles2 = new string[] { "hist3.xml", "hist2.xml" };
@@ -112,22 +112,22 @@ namespace TesterMsnHistoryMerger
             CreateHistoryFiles(_dirPath2, initialHistFiles2);
 
             commonFiles = MergerEngine.GetHistoryFilesToSync(_dirPath1,
-                    _dirPath2, out expectedCommonFiles, out expectedOriginalMissingFiles);
+                    _dirPath2, out nonMatchingFilesFromFolder1, out nonMatchingFilesFromFolder2);
 
             AssertFileNamesListsAreEqual(commonFiles, initialHistFiles1);
-            AssertFileNamesListsAreEqual(expectedCommonFiles, new string[0]);
-            AssertFileNamesListsAreEqual(expectedOriginalMissingFiles, new string[0]);
+            AssertFileNamesListsAreEqual(nonMatchingFilesFromFolder1, new string[0]);
+            AssertFileNamesListsAreEqual(nonMatchingFilesFromFolder2, new string[0]);
         }
 
         /// <summary>
         ///A test for GetHistoryFilesToSync
         ///</summary>
         [TestMethod()]
-        public void FilesSyncHelper_GetHistoryFilesToSync_Mismatch()
+        public void MergerEngine_GetHistoryFilesToSync_Mismatch()
         {
             string[] initialHistFiles1, initialHistFiles2, tempArr;
-            List<string> commonFiles, expectedCommonFiles;
-            List<string> expectedOriginalMissingFiles;
+            List<string> commonFiles, nonMatchingFilesFromFolder1;
+            List<string> nonMatchingFilesFromFolder2;
 
             initialHistFiles1 = new string[] { "hist1.xml", "hist3.xml", "hist4.xml", "hist6.xml" };
             initialHistFiles2 = new string[] { "hist1.xml", "hist2.xml", "hist4.xml", "hist5.xml" };
@@ -136,14 +136,14 @@ namespace TesterMsnHistoryMerger
             CreateHistoryFiles(_dirPath2, initialHistFiles2);
 
             commonFiles = MergerEngine.GetHistoryFilesToSync(_dirPath1,
-                    _dirPath2, out expectedCommonFiles, out expectedOriginalMissingFiles);
+                    _dirPath2, out nonMatchingFilesFromFolder1, out nonMatchingFilesFromFolder2);
 
             tempArr = new string[] { "hist1.xml", "hist4.xml" };
             AssertFileNamesListsAreEqual(commonFiles, tempArr);
             tempArr = new string[] { "hist3.xml", "hist6.xml" };
-            AssertFileNamesListsAreEqual(expectedCommonFiles, tempArr);
+            AssertFileNamesListsAreEqual(nonMatchingFilesFromFolder1, tempArr);
             tempArr = new string[] { "hist2.xml", "hist5.xml" };
-            AssertFileNamesListsAreEqual(expectedOriginalMissingFiles, tempArr);
+            AssertFileNamesListsAreEqual(nonMatchingFilesFromFolder2, tempArr);
         }
 
         /// <summary>

@@ -240,9 +240,9 @@ namespace TesterMsnHistoryMerger
 
 
         /// <summary>
-        ///Gets the access to the SaveXmlTo method.
+        ///Gets the access to the SaveToXmlFile method.
         ///</summary>
-        internal void SaveXmlTo(string filePath)
+        internal void SaveToXmlFile(string filePath)
         {
             object[] paramArray1 = new object[] {
                     filePath};
@@ -257,15 +257,13 @@ namespace TesterMsnHistoryMerger
         ///</summary>
         internal void AddMessage(Torteria_MsnHistoryMerger_HistoryMerging_MessageAccessor message)
         {
-            object dummyvar;
-
             object[] paramArray1 = new object[] {
                     null};
             if (message != null)
                 paramArray1[0] = message.Target;
 
             PrivateType paramType1 = new PrivateType("MsnHistoryMerger", "Torteria.MsnHistoryMerger.HistoryMerging.Message");
-            dummyvar = m_privateObject.Invoke("AddMessage", new Type[] {
+            m_privateObject.Invoke("AddMessage", new Type[] {
                     paramType1.ReferencedType}, paramArray1);
         }
 
@@ -306,8 +304,8 @@ namespace TesterMsnHistoryMerger
             object[] paramArray1 = new object[] {
                     };
 
-            object returnValue = ((object)(m_privateObject.Invoke("Clone", new Type[] {
-                            }, paramArray1)));
+            object returnValue = m_privateObject.Invoke("Clone", new Type[] {
+                            }, paramArray1);
 
             return returnValue;
         }

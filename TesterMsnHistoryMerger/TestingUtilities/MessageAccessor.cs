@@ -378,8 +378,8 @@ namespace TesterMsnHistoryMerger
             object[] paramArray1 = new object[] {
                     };
 
-            object returnValue = ((object)(m_privateObject.Invoke("Clone", new Type[] {
-                            }, paramArray1)));
+            object returnValue = m_privateObject.Invoke("Clone", new Type[] {
+                            }, paramArray1);
 
             return returnValue;
         }

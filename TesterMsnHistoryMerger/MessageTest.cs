@@ -209,6 +209,11 @@ namespace TesterMsnHistoryMerger
       var msg2=new Message(GetMessageNode(6));
       Assert.IsFalse(msg1.IsDuplicateOf(msg2), "1st similar item is wrongly identifiyed as duplicte of 2nd");
       Assert.IsFalse(msg2.IsDuplicateOf(msg1), "2nd similar item is wrongly identifiyed as duplicte of 1st");
+
+      //Same time stamp, different attributes
+      var msg3=new Message(GetMessageNode(2));
+      msg3.XmlData.SetAttribute(Message.XmlAttribTime, "5:02:53 PM");
+      Assert.IsFalse(msg3.IsDuplicateOf(msg1), "Messages with different attributes are wrongly identifiyed as duplicates");
     }
   }
 }

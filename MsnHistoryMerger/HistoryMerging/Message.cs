@@ -116,7 +116,7 @@ namespace Torteria.MsnHistoryMerger.HistoryMerging {
       Message clonedMessage = (Message)this.Clone();
       clonedMessage.SessionId = other.SessionId;
 
-      return clonedMessage.XmlData.InnerXml == other.XmlData.InnerXml;
+      return clonedMessage.XmlData.OuterXml == other.XmlData.OuterXml;
     }
 
     #region ICloneable Members

@@ -118,6 +118,7 @@ namespace Torteria.MsnHistoryMerger.WinForms
                 rtbTracer.Clear();
 
                 wrkFilesMerging.RunWorkerAsync();
+                this.IsProcessing = true;
             }
             catch (Exception ex)
             {
@@ -140,8 +141,6 @@ namespace Torteria.MsnHistoryMerger.WinForms
 
         private void wrkFilesMerging_DoWork(object sender, DoWorkEventArgs e)
         {
-            this.IsProcessing = true;
-
             MergerEngine.MergeHistoryFiles(txtOrigin1.Text, txtOrigin2.Text, txtMerged.Text, chxAddSingleFiles.Checked, chxDeleteMergingOnStart.Checked, chbAddXslFile.Checked);
         }
 

@@ -192,7 +192,7 @@ namespace TesterMsnHistoryMerger
       //Non duplicates - text different
       var msg3=new Message(GetMessageNode(1));
       var msg4=new Message(GetMessageNode(4));
-      Assert.IsTrue(msg1.IsDuplicateOf(msg2), "Non duplicated messages are treated as duplicated");
+      Assert.IsFalse(msg3.IsDuplicateOf(msg4), "Non duplicated messages are treated as duplicated");
 
       //Duplicates 2
       var msg5=new Message(GetMessageNode(2));
